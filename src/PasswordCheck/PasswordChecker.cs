@@ -55,14 +55,14 @@ namespace PasswordCheck
 				string text = Console.ReadLine();
 				// A null line means end of input. This check runs before StartsWith, which would
 				// throw on null.
-				if (text == null || string.Compare(text, StringTable.GetAnswer()) == 0)
+				if (text == null || string.CompareOrdinal(text, StringTable.GetAnswer()) == 0)
 				{
 					break;
 				}
-				if (text.StartsWith(StringTable.GetPrefix()))
+				if (text.StartsWith(StringTable.GetPrefix(), StringComparison.Ordinal))
 				{
 					// Matches only when the XORed input equals the 28 stored bytes read as ASCII.
-					if (XorEncrypt(key, text).CompareTo(Encoding.ASCII.GetString(array)) == 0)
+					if (string.CompareOrdinal(XorEncrypt(key, text), Encoding.ASCII.GetString(array)) == 0)
 					{
 						Console.WriteLine(StringTable.GetSuccessMessage());
 					}

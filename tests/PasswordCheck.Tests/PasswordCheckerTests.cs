@@ -39,6 +39,9 @@ namespace PasswordCheck.Tests
 			string expected = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes("abc")));
 			string output = Run("abc\n");
 			Assert.Contains(string.Format(StringTable.GetHashMessageFormat(), expected), output);
+			string softHyphenFirst = "\u00AD" + StringTable.GetPrefix() + "x}";
+			expected = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(softHyphenFirst)));
+			Assert.Contains(string.Format(StringTable.GetHashMessageFormat(), expected), Run(softHyphenFirst + "\n"));
 		}
 
 		[Fact]
@@ -54,6 +57,7 @@ namespace PasswordCheck.Tests
 		{
 			string start = StringTable.GetBanner() + Environment.NewLine + StringTable.GetPrompt();
 			Assert.Equal(start, Run(StringTable.GetAnswer() + "\nabc\n"));
+			Assert.NotEqual(start, Run(StringTable.GetAnswer() + "\u00AD\nabc\n"));
 			Assert.EndsWith(StringTable.GetPrompt(), Run("abc\n"));
 		}
 
