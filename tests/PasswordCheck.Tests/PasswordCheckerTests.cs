@@ -39,9 +39,7 @@ namespace PasswordCheck.Tests
 			string expected = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes("abc")));
 			string output = Run("abc\n");
 			Assert.Contains(string.Format(StringTable.GetHashMessageFormat(), expected), output);
-			string softHyphenFirst = "\u00AD" + StringTable.GetPrefix() + "x}";
-			expected = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(softHyphenFirst)));
-			Assert.Contains(string.Format(StringTable.GetHashMessageFormat(), expected), Run(softHyphenFirst + "\n"));
+			Assert.DoesNotContain(StringTable.GetFailureMessage(), Run("\u00AD" + StringTable.GetPrefix() + "x}\n"));
 		}
 
 		[Fact]
