@@ -32,8 +32,7 @@ namespace PasswordCheck
 		public static string Sha1Hex(string text)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			byte[] array = Sha1Hash(text);
-			foreach (byte b in array)
+			foreach (byte b in Sha1Hash(text))
 			{
 				stringBuilder.Append(b.ToString(StringTable.GetByteFormat()));
 			}
@@ -44,7 +43,7 @@ namespace PasswordCheck
 		{
 			Console.WriteLine(StringTable.GetBanner());
 			string key = StringTable.GetKey();
-			byte[] array = new byte[28] {
+			byte[] encryptedFlag = new byte[28] {
 				53, 13, 56, 56, 8, 116, 93, 43, 11, 43,
 				0, 5, 24, 116, 12, 21, 17, 110, 29, 119,
 				50, 49, 111, 43, 59, 6, 23, 58
@@ -62,7 +61,7 @@ namespace PasswordCheck
 				if (text.StartsWith(StringTable.GetPrefix(), StringComparison.Ordinal))
 				{
 					// Matches only when the XORed input equals the 28 stored bytes read as ASCII.
-					if (string.CompareOrdinal(XorEncrypt(key, text), Encoding.ASCII.GetString(array)) == 0)
+					if (string.CompareOrdinal(XorEncrypt(key, text), Encoding.ASCII.GetString(encryptedFlag)) == 0)
 					{
 						Console.WriteLine(StringTable.GetSuccessMessage());
 					}
@@ -74,8 +73,7 @@ namespace PasswordCheck
 				else
 				{
 					// Any text without the prefix is hashed.
-					string text2 = Sha1Hex(text);
-					Console.WriteLine(StringTable.GetHashMessageFormat(), text2);
+					Console.WriteLine(StringTable.GetHashMessageFormat(), Sha1Hex(text));
 				}
 			}
 		}
