@@ -1,11 +1,9 @@
-using System.Runtime.InteropServices;
 using System.Text;
 
 /// <summary>
 /// All strings share one byte block. Each getter decodes a fixed byte slice on first use and caches
 /// it by index.
 /// </summary>
-[StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
 internal class StringTable
 {
 	internal static byte[] EncodedData;
@@ -98,7 +96,7 @@ internal class StringTable
 		// reordering or inserting bytes corrupts every later string. The same formula encodes.
 		for (int i = 0; i < EncodedData.Length; i++)
 		{
-			EncodedData[i] = (byte)((uint)(EncodedData[i] ^ i) ^ 0xAAu);
+			EncodedData[i] = (byte)(EncodedData[i] ^ i ^ 0xAA);
 		}
 	}
 }
