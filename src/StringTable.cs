@@ -42,7 +42,7 @@ internal class StringTable
 		return CachedStrings[3] ?? Decode(3, 109, 16);
 	}
 
-	public static string GetAnswer()
+	public static string GetEndWord()
 	{
 		return CachedStrings[4] ?? Decode(4, 125, 4);
 	}

@@ -54,7 +54,7 @@ namespace PasswordCheck
 				string text = Console.ReadLine();
 				// A null line means end of input. This check runs before StartsWith, which would
 				// throw on null.
-				if (text == null || string.CompareOrdinal(text, StringTable.GetAnswer()) == 0)
+				if (text == null || string.CompareOrdinal(text, StringTable.GetEndWord()) == 0)
 				{
 					break;
 				}

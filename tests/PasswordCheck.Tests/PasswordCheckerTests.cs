@@ -54,8 +54,8 @@ namespace PasswordCheck.Tests
 		public void EndWordAndEndOfInputLeave()
 		{
 			string start = StringTable.GetBanner() + Environment.NewLine + StringTable.GetPrompt();
-			Assert.Equal(start, Run(StringTable.GetAnswer() + "\nabc\n"));
-			Assert.NotEqual(start, Run(StringTable.GetAnswer() + "\u00AD\nabc\n"));
+			Assert.Equal(start, Run(StringTable.GetEndWord() + "\nabc\n"));
+			Assert.NotEqual(start, Run(StringTable.GetEndWord() + "\u00AD\nabc\n"));
 			Assert.EndsWith(StringTable.GetPrompt(), Run("abc\n"));
 		}
 
